@@ -1,0 +1,9 @@
+namespace BridaVan.DTO;
+
+public enum SeverityLevel
+{
+    None,
+    Info,
+    Warning,
+    Error
+}
