@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Text.Json.Serialization;
 using BridaVan.DTO.Models.Transactions;
-using BridaVan.DTO.Util;
 using BridaVan.Workflows;
 
 namespace BridaVan.DTO

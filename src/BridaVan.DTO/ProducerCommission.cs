@@ -7,7 +7,6 @@ using MoreLinq;
 using System.Text.Json.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using IsNullOrEmptyIsWhiteSpaceExtension = BridaVan.DTO.Util.IsNullOrEmptyIsWhiteSpaceExtension;
 
 namespace BridaVan.DTO
 {

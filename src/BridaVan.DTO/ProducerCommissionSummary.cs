@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BridaVan.DTO.Util;
 using MoreLinq;
 using System.Text.Json.Serialization;
 using Newtonsoft.Json;

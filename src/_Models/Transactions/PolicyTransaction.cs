@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.Json.Serialization;
 using BridaVan.Workflows;
 using Newtonsoft.Json;
-using BridaVan.Workflows.ValidateOverrideCalculationsWorkflow.Enumerations;
 
 namespace BridaVan.DTO.Models.Transactions
 {

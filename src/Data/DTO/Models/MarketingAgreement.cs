@@ -127,7 +127,7 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
     public string ExcessAgreementFriendlyName =>
         (string) CommissionOverrideFriendlyString(ExcessAgreementType, Convert.ToString(ExcessAgreementTerm));
 
-    private string CommissionOverrideFriendlyString(string? type, dynamic term)
+    private string CommissionOverrideFriendlyString(string? type, string? term)
     {
         decimal commissionOverrideParsed;
 
@@ -150,7 +150,7 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
         }
     }
 
-    private string BonusOverrideFriendlyString(string? type, dynamic term)
+    private string BonusOverrideFriendlyString(string? type, string? term)
     {
         decimal commissionOverrideParsed;
 

@@ -2,7 +2,7 @@ namespace BridaVan.DTO.Models
 {
 	using System;
 
-	using BridaVan.Workflows.ValidateOverrideCalculationsWorkflow;
+	using static BridaVan.Workflows.ValidateOverrideCalculationsWorkflow;
 
 	public class TPRTransaction
 	{

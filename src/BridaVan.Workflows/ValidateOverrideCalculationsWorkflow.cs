@@ -1,0 +1,11 @@
+namespace BridaVan.Workflows;
+
+public class ValidateOverrideCalculationsWorkflow
+{
+    public enum State
+    {
+        New,
+        Invoiced,
+        Paid
+    }
+}
