@@ -37,4 +37,14 @@ public class DeepCopyTests
         Assert.Equal("Level B", (string) bonusCopy.AdjustedOverrideTypeValue);
         Assert.True(bonusOverride.Equals(bonusCopy));
     }
+
+    [Fact]
+    public void PaidProducerCloneKeepsAlternateProducerId()
+    {
+        var producer = new PaidProducer { ProducerId = "A-1", AlternateProducerId = "ALT-1", CommissionAmount = 10m };
+        var copy = (PaidProducer) producer.Clone();
+
+        Assert.Equal("ALT-1", copy.AlternateProducerId);
+        Assert.True(producer.Equals(copy));
+    }
 }

@@ -7,6 +7,12 @@ namespace BridaVan.DTO.Tests;
 public class RateScheduleTests
 {
     [Fact]
+    public void AlikeSchedulesBuiltApartAreEqual()
+    {
+        Assert.True(Schedule(5m).Equals(Schedule(5m)));
+    }
+
+    [Fact]
     public void OneChangedLevelRateMakesSchedulesUnequal()
     {
         Assert.False(Schedule(5m).Equals(Schedule(5.01m)));

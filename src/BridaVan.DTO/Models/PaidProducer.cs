@@ -89,6 +89,7 @@ namespace BridaVan.DTO.Models
                 CommissionAmount = this.CommissionAmount,
                 Level = this.Level,
                 ProducerId = new string(ProducerId),
+                AlternateProducerId = new string(AlternateProducerId),
                 FullName = new string(FullName),
                 CarrierContractName = new string(CarrierContractName),
                 AgencyName = new string(AgencyName),

@@ -2,6 +2,7 @@ namespace BridaVan.DTO.Models
 {
 	using System;
 	using System.Collections.Generic;
+	using System.Linq;
 
 	public class Product : IEquatable<Product>
 	{
@@ -21,7 +22,7 @@ namespace BridaVan.DTO.Models
 				return true;
 			}
 
-			if (Equals(this.Options, other.Options)
+			if ((this.Options == null && other.Options == null || this.Options != null && other.Options != null && this.Options.SequenceEqual(other.Options))
 				&& string.Equals(this.Name, other.Name)
 				&& this.BonusRate == other.BonusRate)
 			{
