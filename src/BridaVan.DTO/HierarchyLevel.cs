@@ -93,47 +93,47 @@ namespace BridaVan.DTO
                    && this.CarrierContractID.Equals(other.CarrierContractID)
                    && this.CarrierContractDetailID.Equals(other.CarrierContractDetailID)
                    && (string.IsNullOrWhiteSpace(ContactNumber)
-                       && string.IsNullOrEmpty(other.ContactNumber)
+                       && string.IsNullOrWhiteSpace(other.ContactNumber)
                        || ContactNumber == other.ContactNumber)
                    
                    && (string.IsNullOrWhiteSpace(ProducerId) 
-                       && string.IsNullOrEmpty(other.ProducerId)
+                       && string.IsNullOrWhiteSpace(other.ProducerId)
                        || ProducerId == other.ProducerId)
                    
                    && (string.IsNullOrWhiteSpace(AgencyName)
-                       && string.IsNullOrEmpty(other.AgencyName)
+                       && string.IsNullOrWhiteSpace(other.AgencyName)
                        || AgencyName == other.AgencyName)
 
                    && (string.IsNullOrWhiteSpace(AgentName)
-                       && string.IsNullOrEmpty(other.AgentName)
+                       && string.IsNullOrWhiteSpace(other.AgentName)
                        || AgentName == other.AgentName)
 
                    && (string.IsNullOrWhiteSpace(ContractName)
-                       && string.IsNullOrEmpty(other.ContractName)
+                       && string.IsNullOrWhiteSpace(other.ContractName)
                        || ContractName == other.ContractName)
 
                    && (string.IsNullOrWhiteSpace(BrokerDealer)
-                       && string.IsNullOrEmpty(other.BrokerDealer)
+                       && string.IsNullOrWhiteSpace(other.BrokerDealer)
                        || BrokerDealer == other.BrokerDealer)
 
                    && (string.IsNullOrWhiteSpace(RIA)
-                       && string.IsNullOrEmpty(other.RIA)
+                       && string.IsNullOrWhiteSpace(other.RIA)
                        || RIA == other.RIA)
 
                    && (string.IsNullOrWhiteSpace(PrimaryWholesalerName)
-                       && string.IsNullOrEmpty(other.PrimaryWholesalerName)
+                       && string.IsNullOrWhiteSpace(other.PrimaryWholesalerName)
                        || PrimaryWholesalerName == other.PrimaryWholesalerName)
 
                    && (string.IsNullOrWhiteSpace(LAMName)
-                       && string.IsNullOrEmpty(other.LAMName)
+                       && string.IsNullOrWhiteSpace(other.LAMName)
                        || LAMName == other.LAMName)
 
                    && (string.IsNullOrWhiteSpace(OwnerName)
-                       && string.IsNullOrEmpty(other.OwnerName)
+                       && string.IsNullOrWhiteSpace(other.OwnerName)
                        || OwnerName == other.OwnerName)
 
                    && (string.IsNullOrWhiteSpace(Level)
-                       && string.IsNullOrEmpty(other.Level)
+                       && string.IsNullOrWhiteSpace(other.Level)
                        || Level == other.Level)
 
                    && Depth == other.Depth
@@ -141,17 +141,18 @@ namespace BridaVan.DTO
                           .Equals(Math.Round(other.CommissionRate.GetValueOrDefault(), 2))
                    && Equals(MarketingAgreement, other.MarketingAgreement)
                    && (string.IsNullOrWhiteSpace(WholesalerName)
-                       && string.IsNullOrEmpty(other.WholesalerName)
+                       && string.IsNullOrWhiteSpace(other.WholesalerName)
                        || WholesalerName == other.WholesalerName)
 
                    && WholesalerId.Equals(other.WholesalerId)
                    && TeamOwnerId.Equals(other.TeamOwnerId)
                    && (string.IsNullOrWhiteSpace(TeamOwnerName)
-                       && string.IsNullOrEmpty(other.TeamOwnerName)
+                       && string.IsNullOrWhiteSpace(other.TeamOwnerName)
                        || TeamOwnerName == other.TeamOwnerName)
                    && this.WholesalerAAM.Equals(other.WholesalerAAM)
                    && AnnuityRelationshipManagerId.Equals(other.AnnuityRelationshipManagerId)
                    && LifeRelationshipManagerId.Equals(other.LifeRelationshipManagerId)
+                   && LifeBusinessDevelopmentConsultantId.Equals(other.LifeBusinessDevelopmentConsultantId)
                    && AnnuityBusinessDevelopmentConsultantId.Equals(other.AnnuityBusinessDevelopmentConsultantId)
                    && LNBProcessing == other.LNBProcessing
                    && ANBProcessing == other.ANBProcessing
@@ -186,19 +187,19 @@ namespace BridaVan.DTO
                 var hashCode = CarrierContractID.GetHashCode();
                 hashCode = (hashCode * 397) ^ AccountOrContactID.GetHashCode();
                 hashCode = (hashCode * 397) ^ CarrierContractDetailID.GetHashCode();
-                hashCode = (hashCode * 397) ^ (ContactNumber != null ? ContactNumber.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (ProducerId != null ? ProducerId.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (AgencyName != null ? AgencyName.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (AgentName != null ? AgentName.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (ContractName != null ? ContractName.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (BrokerDealer != null ? BrokerDealer.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (RIA != null ? RIA.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (PrimaryWholesalerName != null ? PrimaryWholesalerName.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (LAMName != null ? LAMName.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (OwnerName != null ? OwnerName.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (Level != null ? Level.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(ContactNumber) ? ContactNumber.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(ProducerId) ? ProducerId.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(AgencyName) ? AgencyName.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(AgentName) ? AgentName.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(ContractName) ? ContractName.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(BrokerDealer) ? BrokerDealer.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(RIA) ? RIA.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(PrimaryWholesalerName) ? PrimaryWholesalerName.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(LAMName) ? LAMName.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(OwnerName) ? OwnerName.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(Level) ? Level.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ Depth.GetHashCode();
-                hashCode = (hashCode * 397) ^ CommissionRate.GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(CommissionRate.GetValueOrDefault(), 2).GetHashCode();
                 hashCode = (hashCode * 397) ^ (MarketingAgreement != null ? MarketingAgreement.GetHashCode() : 0);
                 return hashCode;
             }

@@ -32,7 +32,7 @@ namespace BridaVan.DTO
             {
                 var resultList = PolicyInfo?.Errors;
 
-                var resultList2 = PolicyTransactions?.SelectMany(x => x.Errors).ToList();
+                var resultList2 = PolicyTransactions?.SelectMany(x => x.Errors ?? new List<Error>()).ToList();
 
                 if (resultList == null && resultList2 == null)
                 {
@@ -160,7 +160,7 @@ namespace BridaVan.DTO
         {
             unchecked
             {
-                var hashCode = PolicyTransactions != null ? PolicyTransactions.GetHashCode() : 0;
+                var hashCode = PolicyTransactions != null ? PolicyTransactions.Count : 0;
                 hashCode = (hashCode * 397) ^ Id.GetHashCode();
                 hashCode = (hashCode * 397) ^ (PolicyInfo != null ? PolicyInfo.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (int) SeverityLevel;
@@ -174,8 +174,9 @@ namespace BridaVan.DTO
             {
                 Id = this.Id,
                 PolicyInfo = this.PolicyInfo,
-                PolicyTransactions = this.PolicyTransactions.Select(pt => pt.Clone() as PolicyTransaction).ToList(),
-                Notes = this.Notes
+                PolicyTransactions = this.PolicyTransactions?.Select(pt => pt.Clone() as PolicyTransaction).ToList(),
+                Notes = this.Notes,
+                HasPolicyTransactionOverflow = this.HasPolicyTransactionOverflow
             };
         }
     }

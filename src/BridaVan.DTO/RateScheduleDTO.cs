@@ -18,14 +18,14 @@ namespace BridaVan.DTO
             if (ReferenceEquals(this, other))
                 return true;
 
-            return InsuranceLines.SequenceEqual(other.InsuranceLines) && string.Equals(Carrier, other.Carrier);
+            return (InsuranceLines == null && other.InsuranceLines == null || InsuranceLines != null && other.InsuranceLines != null && InsuranceLines.SequenceEqual(other.InsuranceLines)) && string.Equals(Carrier, other.Carrier);
         }
 
         public override int GetHashCode()
         {
             unchecked
             {
-                return ((InsuranceLines != null ? InsuranceLines.GetHashCode() : 0) * 397) ^ (Carrier != null ? Carrier.GetHashCode() : 0);
+                return ((InsuranceLines != null ? InsuranceLines.Count : 0) * 397) ^ (Carrier != null ? Carrier.GetHashCode() : 0);
             }
         }
     }

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using BridaVan.DTO.Models;
+using BridaVan.DTO.Models.Overrides;
 using Xunit;
 
 namespace BridaVan.DTO.Tests;
@@ -16,6 +19,22 @@ public class ChangeDetectionTests
         second.PolicyInfo.HierarchyLevels[0].AgentName = "";
 
         Assert.True(first == second);
+        Assert.Equal(first.GetHashCode(), second.GetHashCode());
+    }
+
+    [Fact]
+    public void PartsEqualedLooselyHashAlike()
+    {
+        var first = new OverrideResult { OverrideProducer = Sample.Level(), BrokersRate = 1.501m, Errors = new List<string> { "x" } };
+        var second = new OverrideResult { OverrideProducer = new HierarchyLevel { CarrierContractDetailID = Sample.DetailId }, PaidProducer = new PaidProducer(), BrokersRate = 1.499m, Errors = new List<string> { "x" } };
+        var policy = Sample.Commission().PolicyInfo;
+        var otherPolicy = Sample.Commission().PolicyInfo;
+        otherPolicy.CarrierName = "Example Life Insurance Co";
+
+        Assert.True(first.Equals(second));
+        Assert.Equal(first.GetHashCode(), second.GetHashCode());
+        Assert.True(policy.Equals(otherPolicy));
+        Assert.Equal(policy.GetHashCode(), otherPolicy.GetHashCode());
     }
 
     [Fact]

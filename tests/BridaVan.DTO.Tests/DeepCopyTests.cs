@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using BridaVan.DTO.Models;
 using BridaVan.DTO.Models.Overrides;
+using BridaVan.DTO.Models.Transactions;
 using Xunit;
 
 namespace BridaVan.DTO.Tests;
@@ -13,6 +16,7 @@ public class DeepCopyTests
         var copy = (ProducerCommission) original.Clone();
 
         Assert.True(copy == original);
+        Assert.Equal(original.GetHashCode(), copy.GetHashCode());
         Assert.NotSame(original.PolicyTransactions[0], copy.PolicyTransactions[0]);
         Assert.NotSame(original.PolicyTransactions[0].CommissionTransactions[0], copy.PolicyTransactions[0].CommissionTransactions[0]);
 
@@ -36,6 +40,29 @@ public class DeepCopyTests
         Assert.Equal(25m, (decimal) bonusCopy.OverrideTypeValue);
         Assert.Equal("Level B", (string) bonusCopy.AdjustedOverrideTypeValue);
         Assert.True(bonusOverride.Equals(bonusCopy));
+    }
+
+    [Fact]
+    public void AgreementCloneKeepsUnsetTextUnset()
+    {
+        var agreement = Sample.Agreement();
+        var copy = (MarketingAgreement) agreement.Clone();
+
+        Assert.Null(copy.CarrierName);
+        Assert.Null(copy.Notes);
+        Assert.True(agreement.Equals(copy));
+    }
+
+    [Fact]
+    public void PolicyTransactionCloneKeepsOriginalDateAndPreviousTriggers()
+    {
+        var transaction = Sample.Transaction();
+        transaction.OriginalPolicyTransactionDate = new DateTime(2026, 1, 15);
+        transaction.PreviousTriggers = new List<string> { "Chargeback" };
+        var copy = (PolicyTransaction) transaction.Clone();
+
+        Assert.Equal(new DateTime(2026, 1, 15), copy.OriginalPolicyTransactionDate);
+        Assert.Equal(new[] { "Chargeback" }, copy.PreviousTriggers);
     }
 
     [Fact]

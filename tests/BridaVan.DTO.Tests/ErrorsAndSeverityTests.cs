@@ -18,6 +18,9 @@ public class ErrorsAndSeverityTests
 
         Assert.Equal(new[] { "No writing agent", "Bonus rate not found", "Hierarchy not matched" }, commission.Errors.Select(e => e.Message));
         Assert.Empty(new ProducerCommission().Errors);
+
+        commission.PolicyTransactions[0].Errors = null;
+        Assert.Equal(new[] { "No writing agent", "Hierarchy not matched" }, commission.Errors.Select(e => e.Message));
     }
 
     [Fact]

@@ -39,6 +39,9 @@ public class InvoicePaidReportTests
         }
         Assert.DoesNotContain("Invoices not in database:", improper.HTMLOutputV2);
         Assert.DoesNotContain("Invoices with improper format:", missing.HTMLOutputV2);
+
+        missing.InvoicesWithImproperFormat = null;
+        Assert.Contains("<b>Invoices not in database:</b>", missing.HTMLOutputV2);
     }
 
     [Fact]

@@ -19,14 +19,14 @@ namespace BridaVan.DTO.Models
             if (ReferenceEquals(this, other))
                 return true;
 
-            return this.InsuredAges.SequenceEqual(other.InsuredAges) && String.Equals(this.Name, other.Name);
+            return (this.InsuredAges == null && other.InsuredAges == null || this.InsuredAges != null && other.InsuredAges != null && this.InsuredAges.SequenceEqual(other.InsuredAges)) && String.Equals(this.Name, other.Name);
         }
 
         public override int GetHashCode()
         {
             unchecked
             {
-                return ((this.InsuredAges != null ? this.InsuredAges.GetHashCode() : 0) * 397) ^ (this.Name != null ? this.Name.GetHashCode() : 0);
+                return ((this.InsuredAges != null ? this.InsuredAges.Count : 0) * 397) ^ (this.Name != null ? this.Name.GetHashCode() : 0);
             }
         }
     }
@@ -48,7 +48,7 @@ namespace BridaVan.DTO.Models
             if (ReferenceEquals(this, other))
                 return true;
 
-            return this.Products.SequenceEqual(other.Products) &&
+            return (this.Products == null && other.Products == null || this.Products != null && other.Products != null && this.Products.SequenceEqual(other.Products)) &&
                    String.Equals(this.Name, other.Name) &&
                    this.EffectiveDate.Equals(other.EffectiveDate) &&
                    this.TerminationDate.Equals(other.TerminationDate);
@@ -58,7 +58,7 @@ namespace BridaVan.DTO.Models
         {
             unchecked
             {
-                int hashCode = (this.Products != null ? this.Products.GetHashCode() : 0);
+                int hashCode = (this.Products != null ? this.Products.Count : 0);
                 hashCode = (hashCode * 397) ^ (this.Name != null ? this.Name.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (this.EffectiveDate.GetHashCode());
                 hashCode = (hashCode * 397) ^ (this.TerminationDate.GetHashCode());
@@ -81,14 +81,14 @@ namespace BridaVan.DTO.Models
             if (ReferenceEquals(this, other))
                 return true;
 
-            return this.Levels.SequenceEqual(other.Levels) && this.AgeStart == other.AgeStart && this.AgeEnd == other.AgeEnd;
+            return (this.Levels == null && other.Levels == null || this.Levels != null && other.Levels != null && this.Levels.SequenceEqual(other.Levels)) && this.AgeStart == other.AgeStart && this.AgeEnd == other.AgeEnd;
         }
 
         public override int GetHashCode()
         {
             unchecked
             {
-                int hashCode = (this.Levels != null ? this.Levels.GetHashCode() : 0);
+                int hashCode = (this.Levels != null ? this.Levels.Count : 0);
                 hashCode = (hashCode * 397) ^ (this.AgeStart.GetHashCode());
                 hashCode = (hashCode * 397) ^ (this.AgeEnd.GetHashCode());
                 return hashCode;

@@ -21,14 +21,14 @@ namespace BridaVan.DTO.Models
                 return true;
             }
 
-            return PremiumTypes.SequenceEqual(other.PremiumTypes) && string.Equals(Name, other.Name);
+            return (PremiumTypes == null && other.PremiumTypes == null || PremiumTypes != null && other.PremiumTypes != null && PremiumTypes.SequenceEqual(other.PremiumTypes)) && string.Equals(Name, other.Name);
         }
 
         public override int GetHashCode()
         {
             unchecked
             {
-                return ((PremiumTypes != null ? PremiumTypes.GetHashCode() : 0) * 397) ^ (Name != null ? Name.GetHashCode() : 0);
+                return ((PremiumTypes != null ? PremiumTypes.Count : 0) * 397) ^ (Name != null ? Name.GetHashCode() : 0);
             }
         }
     }

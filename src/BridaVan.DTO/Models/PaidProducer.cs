@@ -32,13 +32,13 @@ namespace BridaVan.DTO.Models
                 return true;
             }
 
-            return ((string.IsNullOrWhiteSpace(NativeTableID) && string.IsNullOrEmpty(other.NativeTableID))
+            return ((string.IsNullOrWhiteSpace(NativeTableID) && string.IsNullOrWhiteSpace(other.NativeTableID))
                     || string.Equals(NativeTableID, other.NativeTableID))
                 && StatementDate.Equals(other.StatementDate)
                 && Math.Round(PaymentBasisAmt ?? 0, 2) == Math.Round(other.PaymentBasisAmt ?? 0, 2)
                 && Math.Round(CommissionRate ?? 0, 2) == Math.Round(other.CommissionRate ?? 0, 2)
                 && Math.Round(CommissionAmount ?? 0, 2) == Math.Round(other.CommissionAmount ?? 0, 2)
-                && ((string.IsNullOrWhiteSpace(Level) && string.IsNullOrEmpty(other.Level))
+                && ((string.IsNullOrWhiteSpace(Level) && string.IsNullOrWhiteSpace(other.Level))
                     || string.Equals(Level, other.Level))
                 && base.Equals(other);
         }
@@ -67,12 +67,12 @@ namespace BridaVan.DTO.Models
         {
             unchecked
             {
-                var hashCode = (NativeTableID != null ? NativeTableID.GetHashCode() : 0);
+                var hashCode = (!string.IsNullOrWhiteSpace(NativeTableID) ? NativeTableID.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ StatementDate.GetHashCode();
-                hashCode = (hashCode * 397) ^ PaymentBasisAmt.GetHashCode();
-                hashCode = (hashCode * 397) ^ CommissionRate.GetHashCode();
-                hashCode = (hashCode * 397) ^ CommissionAmount.GetHashCode();
-                hashCode = (hashCode * 397) ^ (Level != null ? Level.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ Math.Round(PaymentBasisAmt ?? 0, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(CommissionRate ?? 0, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(CommissionAmount ?? 0, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(Level) ? Level.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ base.GetHashCode();
                 return hashCode;
             }

@@ -102,9 +102,8 @@ namespace BridaVan.DTO.Models
             unchecked
             {
                 var hashCode = (WritingAgent != null ? WritingAgent.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (HierarchyLevels != null ? HierarchyLevels.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (HierarchyLevels != null ? HierarchyLevels.Count : 0);
                 hashCode = (hashCode * 397) ^ (PolNumber != null ? PolNumber.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (CarrierName != null ? CarrierName.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (LineOfBusiness != null ? LineOfBusiness.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (ProductCode != null ? ProductCode.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (PlanName != null ? PlanName.GetHashCode() : 0);
@@ -122,7 +121,7 @@ namespace BridaVan.DTO.Models
                 hashCode = (hashCode * 397) ^ (BillMode != null ? BillMode.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (TopUpline != null ? TopUpline.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (TopUplineAgency != null ? TopUplineAgency.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (Errors != null ? Errors.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (Errors != null ? Errors.Count : 0);
                 return hashCode;
             }
         }

@@ -22,7 +22,7 @@ namespace BridaVan.DTO.Models
                 return true;
             }
 
-            return Excesses.SequenceEqual(other.Excesses)
+            return (Excesses == null && other.Excesses == null || Excesses != null && other.Excesses != null && Excesses.SequenceEqual(other.Excesses))
                 && PolicyYearStart == other.PolicyYearStart
                 && PolicyYearEnd == other.PolicyYearEnd;
         }
@@ -31,7 +31,7 @@ namespace BridaVan.DTO.Models
         {
             unchecked
             {
-                return (((Excesses != null ? Excesses.GetHashCode() : 0) * 397) ^ PolicyYearStart.GetHashCode()) * 397 ^ PolicyYearEnd.GetHashCode();
+                return (((Excesses != null ? Excesses.Count : 0) * 397) ^ PolicyYearStart.GetHashCode()) * 397 ^ PolicyYearEnd.GetHashCode();
             }
         }
     }

@@ -20,14 +20,14 @@ namespace BridaVan.DTO.Models
                 return true;
             }
 
-            return PolicyTerms.SequenceEqual(other.PolicyTerms) && string.Equals(Name, other.Name);
+            return (PolicyTerms == null && other.PolicyTerms == null || PolicyTerms != null && other.PolicyTerms != null && PolicyTerms.SequenceEqual(other.PolicyTerms)) && string.Equals(Name, other.Name);
         }
 
         public override int GetHashCode()
         {
             unchecked
             {
-                return ((PolicyTerms != null ? PolicyTerms.GetHashCode() : 0) * 397) ^ (Name != null ? Name.GetHashCode() : 0);
+                return ((PolicyTerms != null ? PolicyTerms.Count : 0) * 397) ^ (Name != null ? Name.GetHashCode() : 0);
             }
         }
     }

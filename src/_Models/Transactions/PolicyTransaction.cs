@@ -119,7 +119,7 @@ namespace BridaVan.DTO.Models.Transactions
             if (!PolicyTransactionRevision.Equals(other.PolicyTransactionRevision)) return false;
             if (TransactionType != other.TransactionType) return false;
             if (!TransactionDate.Equals(other.TransactionDate)) return false;
-            if (!string.IsNullOrWhiteSpace(CommissionType) || !string.IsNullOrEmpty(other.CommissionType))
+            if (!string.IsNullOrWhiteSpace(CommissionType) || !string.IsNullOrWhiteSpace(other.CommissionType))
             {
                 if (!string.Equals(CommissionType, other.CommissionType)) return false;
             }
@@ -138,7 +138,7 @@ namespace BridaVan.DTO.Models.Transactions
             if (Math.Round(ExpectedBonusRate, 2) != Math.Round(other.ExpectedBonusRate, 2)) return false;
 			#endregion
             if ((HierarchyLevels is null && other.HierarchyLevels is not null) || (HierarchyLevels is not null && other.HierarchyLevels is null) || (HierarchyLevels is not null && other.HierarchyLevels is not null && !HierarchyLevels.SequenceEqual(other.HierarchyLevels))) return false; 
-            if (!string.IsNullOrWhiteSpace(RateScheduleMatchMethod) || !string.IsNullOrEmpty(other.RateScheduleMatchMethod))
+            if (!string.IsNullOrWhiteSpace(RateScheduleMatchMethod) || !string.IsNullOrWhiteSpace(other.RateScheduleMatchMethod))
             {
                 if (!string.Equals(RateScheduleMatchMethod, other.RateScheduleMatchMethod)) return false;
             }
@@ -161,26 +161,26 @@ namespace BridaVan.DTO.Models.Transactions
         {
             unchecked
             {
-                var hashCode = (PaidProducers is not null ? PaidProducers.GetHashCode() : 0);
+                var hashCode = (PaidProducers is not null ? PaidProducers.Count : 0);
                 hashCode = (hashCode*397) ^ PolicyTransactionId.GetHashCode();
                 hashCode = (hashCode*397) ^ TransactionDate.GetHashCode();
-                hashCode = (hashCode*397) ^ (CommissionType is not null ? CommissionType.GetHashCode() : 0);
+                hashCode = (hashCode*397) ^ (!string.IsNullOrWhiteSpace(CommissionType) ? CommissionType.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ Duration.GetHashCode();
-                hashCode = (hashCode*397) ^ Premium.GetHashCode();
-                hashCode = (hashCode*397) ^ BonusAssumption.GetHashCode();
-                hashCode = (hashCode*397) ^ CurrentCarrierBonus.GetHashCode();
-                hashCode = (hashCode*397) ^ BonusRate.GetHashCode();
-                hashCode = (hashCode*397) ^ TotalAllInORRate.GetHashCode();
-                hashCode = (hashCode*397) ^ TotalAllInOR.GetHashCode();
-                hashCode = (hashCode*397) ^ BIOverrideReceivedRate.GetHashCode();
-                hashCode = (hashCode*397) ^ BIOverrideReceived.GetHashCode();
-                hashCode = (hashCode*397) ^ CurrentBonus.GetHashCode();
-                hashCode = (hashCode*397) ^ CurrentBonusRate.GetHashCode();
-                hashCode = (hashCode*397) ^ ExpectedBonus.GetHashCode();
-                hashCode = (hashCode*397) ^ ExpectedBonusRate.GetHashCode();
-                hashCode = (hashCode*397) ^ (HierarchyLevels is not null ? HierarchyLevels.GetHashCode() : 0);
-                hashCode = (hashCode*397) ^ (CommissionTransactions is not null ? CommissionTransactions.GetHashCode() : 0);
-                hashCode = (hashCode*397) ^ (RateScheduleMatchMethod is not null ? RateScheduleMatchMethod.GetHashCode() : 0);
+                hashCode = (hashCode*397) ^ Math.Round(Premium ?? 0, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(BonusAssumption ?? 0, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(CurrentCarrierBonus ?? 0, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(BonusRate ?? 0, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(TotalAllInORRate ?? 0, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(TotalAllInOR, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(BIOverrideReceivedRate ?? 0, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(BIOverrideReceived, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(CurrentBonus, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(CurrentBonusRate, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(ExpectedBonus, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ Math.Round(ExpectedBonusRate, 2).GetHashCode();
+                hashCode = (hashCode*397) ^ (HierarchyLevels is not null ? HierarchyLevels.Count : 0);
+                hashCode = (hashCode*397) ^ (CommissionTransactions is not null ? CommissionTransactions.Count : 0);
+                hashCode = (hashCode*397) ^ (!string.IsNullOrWhiteSpace(RateScheduleMatchMethod) ? RateScheduleMatchMethod.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ Status.GetHashCode();
                 return hashCode;
             }
@@ -219,6 +219,7 @@ namespace BridaVan.DTO.Models.Transactions
                 OriginalPolicyTransactionId = OriginalPolicyTransactionId,
                 ModifiedPolicyTransactionId = ModifiedPolicyTransactionId,
                 PolicyTransactionRevision = PolicyTransactionRevision,
+                OriginalPolicyTransactionDate = OriginalPolicyTransactionDate,
                 TransactionType = TransactionType,
                 AdjustmentTransactionTrigger = AdjustmentTransactionTrigger,
                 TransactionDate = TransactionDate,
@@ -244,6 +245,7 @@ namespace BridaVan.DTO.Models.Transactions
                 Status = Status,
                 StatusCategory = StatusCategory is null ? null : new string(StatusCategory),
                 AvailableTriggers = (AvailableTriggers is not null) ? AvailableTriggers.ToList() : null,
+                PreviousTriggers = (PreviousTriggers is not null) ? PreviousTriggers.ToList() : null,
                 HasBeenManuallyAdjusted = HasBeenManuallyAdjusted,
                 TPRDate = TPRDate,
                 CommissionTransactions = CommissionTransactions?.Select(ct => ct?.Clone() as CommissionTransaction).ToList(),

@@ -71,7 +71,7 @@ namespace BridaVan.DTO.Models.Overrides
 
             //compare by id!
             var sameOverrideProducer = OverrideProducer?.CarrierContractDetailID == other.OverrideProducer?.CarrierContractDetailID;
-            var sameOverrideType = (string.IsNullOrWhiteSpace(OverrideType) && string.IsNullOrEmpty(other.OverrideType)) || string.Equals(OverrideType, other.OverrideType);
+            var sameOverrideType = (string.IsNullOrWhiteSpace(OverrideType) && string.IsNullOrWhiteSpace(other.OverrideType)) || string.Equals(OverrideType, other.OverrideType);
             var sameBrokersRate = Math.Round(BrokersRate, 2) == Math.Round(other.BrokersRate, 2);
             var sameStreetRate = Math.Round(StreetRate, 2) == Math.Round(other.StreetRate, 2);
             var sameContractedRate = Math.Round(ContractedRate, 2) == Math.Round(other.ContractedRate, 2);
@@ -80,7 +80,7 @@ namespace BridaVan.DTO.Models.Overrides
             var sameOverrideCalcRate = Math.Round(OverrideCalcRate, 2) == Math.Round(other.OverrideCalcRate, 2);
             var samePremium = Math.Round(Premium, 2) == Math.Round(other.Premium, 2);
             var sameOverrideAmount = Math.Round(OverrideAmount, 2) == Math.Round(other.OverrideAmount, 2);
-            var sameFormula = (string.IsNullOrWhiteSpace(Formula) && string.IsNullOrEmpty(other.Formula)) || string.Equals(Formula, other.Formula);
+            var sameFormula = (string.IsNullOrWhiteSpace(Formula) && string.IsNullOrWhiteSpace(other.Formula)) || string.Equals(Formula, other.Formula);
             bool sameErrors;
             if (Errors == null && other.Errors == null)
             {
@@ -128,21 +128,20 @@ namespace BridaVan.DTO.Models.Overrides
         {
             unchecked
             {
-                var hashCode = (PaidProducer != null ? PaidProducer.GetHashCode() : 0);
+                var hashCode = (OverrideProducer?.CarrierContractDetailID).GetHashCode();
                 {
-                    hashCode = (hashCode * 397) ^ (OverrideProducer != null ? OverrideProducer.GetHashCode() : 0);
-                    hashCode = (hashCode * 397) ^ (OverrideType != null ? OverrideType.GetHashCode() : 0);
-                    hashCode = (hashCode * 397) ^ (OverrideTypeValue != null ? OverrideTypeValue.GetHashCode() : 0);
-                    hashCode = (hashCode * 397) ^ (AdjustedOverrideTypeValue != null ? AdjustedOverrideTypeValue.GetHashCode() : 0);
-                    hashCode = (hashCode * 397) ^ BrokersRate.GetHashCode();
-                    hashCode = (hashCode * 397) ^ StreetRate.GetHashCode();
-                    hashCode = (hashCode * 397) ^ ContractedRate.GetHashCode();
-                    hashCode = (hashCode * 397) ^ AvailableProductCommission.GetHashCode();
-                    hashCode = (hashCode * 397) ^ OverrideCalcRate.GetHashCode();
-                    hashCode = (hashCode * 397) ^ Premium.GetHashCode();
-                    hashCode = (hashCode * 397) ^ OverrideAmount.GetHashCode();
-                    hashCode = (hashCode * 397) ^ (Formula != null ? Formula.GetHashCode() : 0);
-                    hashCode = (hashCode * 397) ^ (Errors != null ? Errors.GetHashCode() : 0);
+                    hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(OverrideType) ? OverrideType.GetHashCode() : 0);
+                    hashCode = (hashCode * 397) ^ (OverrideTypeValue != null ? (IsNumber(OverrideTypeValue) ? ((decimal)OverrideTypeValue).GetHashCode() : OverrideTypeValue.GetHashCode()) : 0);
+                    hashCode = (hashCode * 397) ^ (AdjustedOverrideTypeValue != null ? (IsNumber(AdjustedOverrideTypeValue) ? ((decimal)AdjustedOverrideTypeValue).GetHashCode() : AdjustedOverrideTypeValue.GetHashCode()) : 0);
+                    hashCode = (hashCode * 397) ^ Math.Round(BrokersRate, 2).GetHashCode();
+                    hashCode = (hashCode * 397) ^ Math.Round(StreetRate, 2).GetHashCode();
+                    hashCode = (hashCode * 397) ^ Math.Round(ContractedRate, 2).GetHashCode();
+                    hashCode = (hashCode * 397) ^ Math.Round(AvailableProductCommission, 2).GetHashCode();
+                    hashCode = (hashCode * 397) ^ Math.Round(OverrideCalcRate, 2).GetHashCode();
+                    hashCode = (hashCode * 397) ^ Math.Round(Premium, 2).GetHashCode();
+                    hashCode = (hashCode * 397) ^ Math.Round(OverrideAmount, 2).GetHashCode();
+                    hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(Formula) ? Formula.GetHashCode() : 0);
+                    hashCode = (hashCode * 397) ^ (Errors != null ? Errors.Count : 0);
                 }
                 return hashCode;
             }

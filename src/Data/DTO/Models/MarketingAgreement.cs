@@ -267,16 +267,16 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
         hashCode = (hashCode * 397) ^ (ContactName != null ? ContactName.GetHashCode() : 0);
         hashCode = (hashCode * 397) ^ (NonBonusProductAgreementType != null ? NonBonusProductAgreementType.GetHashCode() : 0);
         hashCode = (hashCode * 397) ^ 
-                   (NonBonusProductAgreementTerm != null ? NonBonusProductAgreementTerm.GetHashCode() : 0);
+                   (NonBonusProductAgreementTerm != null ? (NonBonusProductAgreementTerm is string ? NonBonusProductAgreementTerm.GetHashCode() : ((decimal) NonBonusProductAgreementTerm).GetHashCode()) : 0);
         hashCode = (hashCode * 397) ^ (BonusProductAgreementType != null ? BonusProductAgreementType.GetHashCode() : 0);
         hashCode = (hashCode * 397) ^ 
-                   (BonusProductAgreementTerm != null ? BonusProductAgreementTerm.GetHashCode() : 0);
+                   (BonusProductAgreementTerm != null ? (BonusProductAgreementTerm is string ? BonusProductAgreementTerm.GetHashCode() : ((decimal) BonusProductAgreementTerm).GetHashCode()) : 0);
         hashCode = (hashCode * 397) ^ (BonusAgreementType != null ? BonusAgreementType.GetHashCode() : 0);
-        hashCode = (hashCode * 397) ^ (BonusAgreementTerm != null ? BonusAgreementTerm.GetHashCode() : 0);
+        hashCode = (hashCode * 397) ^ (BonusAgreementTerm != null ? (BonusAgreementTerm is string ? BonusAgreementTerm.GetHashCode() : ((decimal) BonusAgreementTerm).GetHashCode()) : 0);
         hashCode = (hashCode * 397) ^ BonusAssumptionSelection.GetHashCode();
         hashCode = (hashCode * 397) ^ (ExcessAgreementType != null ? ExcessAgreementType.GetHashCode() : 0);
         hashCode = (hashCode * 397) ^ 
-                   (ExcessAgreementTerm != null ? ExcessAgreementTerm.GetHashCode() : 0);
+                   (ExcessAgreementTerm != null ? (ExcessAgreementTerm is string ? ExcessAgreementTerm.GetHashCode() : ((decimal) ExcessAgreementTerm).GetHashCode()) : 0);
         hashCode = (hashCode * 397) ^ (Notes != null ? Notes.GetHashCode() : 0);
         hashCode = (hashCode * 397) ^ ContractId.GetHashCode();
         hashCode = (hashCode * 397) ^ (ContractName != null ? ContractName.GetHashCode() : 0);
@@ -292,23 +292,23 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
             AgreementName = AgreementName,
             EffectiveDate = EffectiveDate,
             TerminationDate = TerminationDate,
-            CarrierName = new string(CarrierName),
-            InsuranceLine = new string(InsuranceLine),
-            AccountName = new string(AccountName),
-            ContactName = new string(ContactName),
-            NonBonusProductAgreementType = new string(NonBonusProductAgreementType),
+            CarrierName = CarrierName,
+            InsuranceLine = InsuranceLine,
+            AccountName = AccountName,
+            ContactName = ContactName,
+            NonBonusProductAgreementType = NonBonusProductAgreementType,
             NonBonusProductAgreementTerm = NonBonusProductAgreementTerm == null
                 ? null
                 : NonBonusProductAgreementTerm is string
                     ? new string(NonBonusProductAgreementTerm)
                     : (object) (decimal) NonBonusProductAgreementTerm,
-            BonusProductAgreementType = new string(BonusProductAgreementType),
+            BonusProductAgreementType = BonusProductAgreementType,
             BonusProductAgreementTerm = BonusProductAgreementTerm == null
                 ? null
                 : BonusProductAgreementTerm is string
                     ? new string(BonusProductAgreementTerm)
                     : (object) (decimal) BonusProductAgreementTerm,
-            BonusAgreementType = new string(BonusAgreementType),
+            BonusAgreementType = BonusAgreementType,
             BonusAgreementTerm = BonusAgreementTerm == null
                 ? null
                 : BonusAgreementTerm is string
@@ -316,16 +316,16 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
                     : (object) (decimal) BonusAgreementTerm,
             BonusAssumptionSelection = BonusAssumptionSelection,
             DeferBonusClawback = DeferBonusClawback,
-            ExcessAgreementType = new string(ExcessAgreementType),
+            ExcessAgreementType = ExcessAgreementType,
             ExcessAgreementTerm = ExcessAgreementTerm == null
                 ? null
                 : ExcessAgreementTerm is string
                     ? new string(ExcessAgreementTerm)
                     : (object) (decimal) ExcessAgreementTerm,
-            Notes = new string(Notes),
+            Notes = Notes,
             ContractId = ContractId,
-            ContractName = new string(ContractName),
-            ContractOwner = new string(ContractOwner)
+            ContractName = ContractName,
+            ContractOwner = ContractOwner
         };
 
         return newData;

@@ -33,18 +33,18 @@ namespace BridaVan.DTO.Models
 				return true;
 			}
 
-			if (((string.IsNullOrWhiteSpace(this.ProducerId) && string.IsNullOrEmpty(other.ProducerId)) || string.Equals(this.ProducerId, other.ProducerId))
-				&& ((string.IsNullOrWhiteSpace(this.AlternateProducerId) && string.IsNullOrEmpty(other.AlternateProducerId)) || string.Equals(this.AlternateProducerId, other.AlternateProducerId))
-				&& ((string.IsNullOrWhiteSpace(this.FullName) && string.IsNullOrEmpty(other.FullName)) || string.Equals(this.FullName, other.FullName))
-				&& ((string.IsNullOrWhiteSpace(this.CarrierContractName) && string.IsNullOrEmpty(other.CarrierContractName)) || string.Equals(this.CarrierContractName, other.CarrierContractName))
-				&& ((string.IsNullOrWhiteSpace(this.AgencyName) && string.IsNullOrEmpty(other.AgencyName)) || string.Equals(this.AgencyName, other.AgencyName))
-				&& ((string.IsNullOrWhiteSpace(this.AgentName) && string.IsNullOrEmpty(other.AgentName)) || string.Equals(this.AgentName, other.AgentName))
-				&& ((string.IsNullOrWhiteSpace(this.ContactNumber) && string.IsNullOrEmpty(other.ContactNumber)) || string.Equals(this.ContactNumber, other.ContactNumber))
-				&& ((string.IsNullOrWhiteSpace(this.BrokerDealer) && string.IsNullOrEmpty(other.BrokerDealer)) || string.Equals(this.BrokerDealer, other.BrokerDealer))
-				&& ((string.IsNullOrWhiteSpace(this.RIA) && string.IsNullOrEmpty(other.RIA)) || string.Equals(this.RIA, other.RIA))
-				&& ((string.IsNullOrWhiteSpace(this.PrimaryWholesalerName) && string.IsNullOrEmpty(other.PrimaryWholesalerName)) || string.Equals(this.PrimaryWholesalerName, other.PrimaryWholesalerName))
-				&& ((string.IsNullOrWhiteSpace(this.LAMName) && string.IsNullOrEmpty(other.LAMName)) || string.Equals(this.LAMName, other.LAMName))
-				&& ((string.IsNullOrWhiteSpace(this.OwnerName) && string.IsNullOrEmpty(other.OwnerName)) || string.Equals(this.OwnerName, other.OwnerName))
+			if (((string.IsNullOrWhiteSpace(this.ProducerId) && string.IsNullOrWhiteSpace(other.ProducerId)) || string.Equals(this.ProducerId, other.ProducerId))
+				&& ((string.IsNullOrWhiteSpace(this.AlternateProducerId) && string.IsNullOrWhiteSpace(other.AlternateProducerId)) || string.Equals(this.AlternateProducerId, other.AlternateProducerId))
+				&& ((string.IsNullOrWhiteSpace(this.FullName) && string.IsNullOrWhiteSpace(other.FullName)) || string.Equals(this.FullName, other.FullName))
+				&& ((string.IsNullOrWhiteSpace(this.CarrierContractName) && string.IsNullOrWhiteSpace(other.CarrierContractName)) || string.Equals(this.CarrierContractName, other.CarrierContractName))
+				&& ((string.IsNullOrWhiteSpace(this.AgencyName) && string.IsNullOrWhiteSpace(other.AgencyName)) || string.Equals(this.AgencyName, other.AgencyName))
+				&& ((string.IsNullOrWhiteSpace(this.AgentName) && string.IsNullOrWhiteSpace(other.AgentName)) || string.Equals(this.AgentName, other.AgentName))
+				&& ((string.IsNullOrWhiteSpace(this.ContactNumber) && string.IsNullOrWhiteSpace(other.ContactNumber)) || string.Equals(this.ContactNumber, other.ContactNumber))
+				&& ((string.IsNullOrWhiteSpace(this.BrokerDealer) && string.IsNullOrWhiteSpace(other.BrokerDealer)) || string.Equals(this.BrokerDealer, other.BrokerDealer))
+				&& ((string.IsNullOrWhiteSpace(this.RIA) && string.IsNullOrWhiteSpace(other.RIA)) || string.Equals(this.RIA, other.RIA))
+				&& ((string.IsNullOrWhiteSpace(this.PrimaryWholesalerName) && string.IsNullOrWhiteSpace(other.PrimaryWholesalerName)) || string.Equals(this.PrimaryWholesalerName, other.PrimaryWholesalerName))
+				&& ((string.IsNullOrWhiteSpace(this.LAMName) && string.IsNullOrWhiteSpace(other.LAMName)) || string.Equals(this.LAMName, other.LAMName))
+				&& ((string.IsNullOrWhiteSpace(this.OwnerName) && string.IsNullOrWhiteSpace(other.OwnerName)) || string.Equals(this.OwnerName, other.OwnerName))
 				&& this.AccountOrContactID.Equals(other.AccountOrContactID)
 				&& this.CarrierContractID.Equals(other.CarrierContractID)
 				&& this.CarrierContractDetailID.Equals(other.CarrierContractDetailID))
@@ -79,17 +79,17 @@ namespace BridaVan.DTO.Models
 		{
 			unchecked
 			{
-				var hashCode = this.ProducerId != null ? this.ProducerId.GetHashCode() : 0;
-				hashCode = (hashCode * 397) ^ (this.FullName != null ? this.FullName.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.CarrierContractName != null ? this.CarrierContractName.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.AgencyName != null ? this.AgencyName.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.AgentName != null ? this.AgentName.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.ContactNumber != null ? this.ContactNumber.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.BrokerDealer != null ? this.BrokerDealer.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.RIA != null ? this.RIA.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.PrimaryWholesalerName != null ? this.PrimaryWholesalerName.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.LAMName != null ? this.LAMName.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.OwnerName != null ? this.OwnerName.GetHashCode() : 0);
+				var hashCode = !string.IsNullOrWhiteSpace(this.ProducerId) ? this.ProducerId.GetHashCode() : 0;
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.FullName) ? this.FullName.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.CarrierContractName) ? this.CarrierContractName.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.AgencyName) ? this.AgencyName.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.AgentName) ? this.AgentName.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.ContactNumber) ? this.ContactNumber.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.BrokerDealer) ? this.BrokerDealer.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.RIA) ? this.RIA.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.PrimaryWholesalerName) ? this.PrimaryWholesalerName.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.LAMName) ? this.LAMName.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(this.OwnerName) ? this.OwnerName.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ this.AccountOrContactID.GetHashCode();
 				hashCode = (hashCode * 397) ^ this.CarrierContractID.GetHashCode();
 				hashCode = (hashCode * 397) ^ this.CarrierContractDetailID.GetHashCode();

@@ -34,7 +34,7 @@ namespace BridaVan.DTO.Models
 
 		public override int GetHashCode()
 		{
-			return (((this.Options != null ? this.Options.GetHashCode() : 0) * 397)
+			return (((this.Options != null ? this.Options.Count : 0) * 397)
 				^ (this.Name != null ? this.Name.GetHashCode() : 0)) * 397
 				^ this.BonusRate.GetHashCode();
 		}

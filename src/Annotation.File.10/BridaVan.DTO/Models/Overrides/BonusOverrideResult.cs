@@ -51,13 +51,13 @@ namespace BridaVan.DTO.Models.Overrides
             unchecked
             {
                 var hashCode = base.GetHashCode();
-                hashCode = (hashCode * 397) ^ ProductBonusRate.GetHashCode();
-                hashCode = (hashCode * 397) ^ CarrierBonusAssumptionRate.GetHashCode();
-                hashCode = (hashCode * 397) ^ CarrierBonusRate.GetHashCode();
-                hashCode = (hashCode * 397) ^ ExpectedBonusOverrideAmount.GetHashCode();
-                hashCode = (hashCode * 397) ^ ExpectedBonusOverrideCalcRate.GetHashCode();
-                hashCode = (hashCode * 397) ^ AppliedCarrierBonusRate.GetHashCode();
-                hashCode = (hashCode * 397) ^ AppliedCarrierBonusAmount.GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(ProductBonusRate, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(CarrierBonusAssumptionRate, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(CarrierBonusRate, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(ExpectedBonusOverrideAmount, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(ExpectedBonusOverrideCalcRate, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(AppliedCarrierBonusRate, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(AppliedCarrierBonusAmount, 2).GetHashCode();
 
                 return hashCode;
             }

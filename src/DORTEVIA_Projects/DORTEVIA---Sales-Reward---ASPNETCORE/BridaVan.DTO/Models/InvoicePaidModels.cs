@@ -25,7 +25,7 @@ namespace BridaVan.DTO.Models
                     str += "<b>The following were not processed and may need to be addressed / reprocessed:</b><br><br>";
                     str += "<table>";
 
-                    if (InvoicesWithImproperFormat.PolicyTransactionReportStatuses.Count > 0)
+                    if (InvoicesWithImproperFormat?.PolicyTransactionReportStatuses.Count > 0)
                     {
                         str += "<tr>";
                         str += $"<td colspan=\"3\"><b>Invoices with improper format:</b></td>";

@@ -69,7 +69,7 @@ namespace BridaVan.DTO.Models.Transactions
 
 				var str = $"{level}: ";
 
-				if (this.AppliedMarketingAgreements.Any())
+				if (this.AppliedMarketingAgreements != null && this.AppliedMarketingAgreements.Any())
 				{
 					return str + string.Join(", ", this.AppliedMarketingAgreements);
 				}
@@ -146,33 +146,31 @@ namespace BridaVan.DTO.Models.Transactions
 		{
 			unchecked
 			{
-				var hashCode = this.PolicyTransactionId.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.Index.GetHashCode();
-				hashCode = (hashCode * 397) ^ (this.PaidProducer != null ? this.PaidProducer.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (this.HierarchyLevel != null ? this.HierarchyLevel.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ this.AppliedMarketingAgreements.GetHashCode();
+				var hashCode = this.Index.GetHashCode();
+				hashCode = (hashCode * 397) ^ (this.HierarchyLevel?.CarrierContractDetailID).GetHashCode();
+				hashCode = (hashCode * 397) ^ (this.AppliedMarketingAgreements != null ? this.AppliedMarketingAgreements.Count(s => !string.IsNullOrWhiteSpace(s)) : 0);
 				hashCode = (hashCode * 397) ^ (this.CommissionOverride != null ? this.CommissionOverride.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (this.BonusOverride != null ? this.BonusOverride.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ this.AppliedCarrierBonus.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.AppliedCarrierBonusRate.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.BDFromCarrier.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.BDFromCarrierRate.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.BDFromBI.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.BDFromBIRate.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.TotalLeftForCalc.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.TotalLeftForCalcRate.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.ORFromCarrier.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.ORFromCarrierRate.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.AgreementORDue.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.AgreementORDueRate.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.BonusDue.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.BonusDueRate.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.ExpectedBonusDue.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.ExpectedBonusDueRate.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.BonusAccrual.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.BonusAccrualRate.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.TotalDue.GetHashCode();
-				hashCode = (hashCode * 397) ^ this.TotalDueRate.GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.AppliedCarrierBonus, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.AppliedCarrierBonusRate, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.BDFromCarrier, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.BDFromCarrierRate, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.BDFromBI, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.BDFromBIRate, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.TotalLeftForCalc, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.TotalLeftForCalcRate, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.ORFromCarrier, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.ORFromCarrierRate, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.AgreementORDue, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.AgreementORDueRate, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.BonusDue, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.BonusDueRate, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.ExpectedBonusDue, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.ExpectedBonusDueRate, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.BonusAccrual, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.BonusAccrualRate, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.TotalDue, 2).GetHashCode();
+				hashCode = (hashCode * 397) ^ Math.Round(this.TotalDueRate, 2).GetHashCode();
 
 				return hashCode;
 			}
@@ -220,7 +218,8 @@ namespace BridaVan.DTO.Models.Transactions
 				ExpectedBonusDueRate = this.ExpectedBonusDueRate,
 				BonusAccrual = this.BonusAccrual,
 				BonusAccrualRate = this.BonusAccrualRate,
-				TotalDueRate = this.TotalDueRate
+				TotalDueRate = this.TotalDueRate,
+				ParentEventDateChange = this.ParentEventDateChange
 			};
 
 			return result;
