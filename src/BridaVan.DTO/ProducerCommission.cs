@@ -30,26 +30,26 @@ namespace BridaVan.DTO
         {
             get
             {
-                var resultList = PolicyInfo?.Errors;
+                var policyInfoErrors = PolicyInfo?.Errors;
 
-                var resultList2 = PolicyTransactions?.SelectMany(x => x.Errors ?? new List<Error>()).ToList();
+                var transactionErrors = PolicyTransactions?.SelectMany(x => x.Errors ?? new List<Error>()).ToList();
 
-                if (resultList == null && resultList2 == null)
+                if (policyInfoErrors == null && transactionErrors == null)
                 {
                     return new List<Error>();
                 }
 
-                if (resultList != null && resultList2 == null)
+                if (policyInfoErrors != null && transactionErrors == null)
                 {
-                    return resultList;
+                    return policyInfoErrors;
                 }
 
-                if (resultList == null && resultList2 != null)
+                if (policyInfoErrors == null && transactionErrors != null)
                 {
-                    return resultList2;
+                    return transactionErrors;
                 }
 
-                return resultList?.Concat(resultList2).ToList();
+                return policyInfoErrors?.Concat(transactionErrors).ToList();
             }
         }
 

@@ -114,9 +114,9 @@ namespace BridaVan.DTO.Models
             {
                 this.PolicyTransactionReportStatuses = new List<PolicyTransactionReportStatus>();
             }
-            public InvoicePaidReportCategory(string _category)
+            public InvoicePaidReportCategory(string category)
             {
-                this.Category = _category;
+                this.Category = category;
                 this.PolicyTransactionReportStatuses = new List<PolicyTransactionReportStatus>();
             }
 
@@ -125,17 +125,17 @@ namespace BridaVan.DTO.Models
 
             public class PolicyTransactionReportStatus
             {
-                public PolicyTransactionReportStatus(string _invoiceNumber)
+                public PolicyTransactionReportStatus(string invoiceNumber)
                 {
-                    this.InvoiceNumber = _invoiceNumber;
+                    this.InvoiceNumber = invoiceNumber;
                     this.PolicyTransactionId = "";
                     this.Status = "";
                 }
-                public PolicyTransactionReportStatus(string _invoiceNumber, string _policyTransactionId, string _status)
+                public PolicyTransactionReportStatus(string invoiceNumber, string policyTransactionId, string status)
                 {
-                    InvoiceNumber = _invoiceNumber;
-                    PolicyTransactionId = _policyTransactionId;
-                    Status = _status;
+                    InvoiceNumber = invoiceNumber;
+                    PolicyTransactionId = policyTransactionId;
+                    Status = status;
                 }
 
                 public string InvoiceNumber { get; set; }

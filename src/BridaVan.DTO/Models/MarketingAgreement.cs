@@ -129,18 +129,18 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
 
     private string CommissionOverrideFriendlyString(string? type, string? term)
     {
-        decimal commissionOverrideParsed;
+        decimal parsedTerm;
 
-        Decimal.TryParse(term, out commissionOverrideParsed);
+        Decimal.TryParse(term, out parsedTerm);
 
         switch (type?.ToUpper())
         {
             case "PAYTOLEVEL":
                 return "Pay to " + term;
             case "PERCENTSPLIT":
-                return commissionOverrideParsed.ToString("0.####") + "% split";
+                return parsedTerm.ToString("0.####") + "% split";
             case "BIKEEPS":
-                return "Keep " + commissionOverrideParsed.ToString("0.####") + " bps";
+                return "Keep " + parsedTerm.ToString("0.####") + " bps";
             case "CUSTOM":
                 return Notes;
             case "NONE":
@@ -152,18 +152,18 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
 
     private string BonusOverrideFriendlyString(string? type, string? term)
     {
-        decimal commissionOverrideParsed;
+        decimal parsedTerm;
 
-        Decimal.TryParse(term, out commissionOverrideParsed);
+        Decimal.TryParse(term, out parsedTerm);
 
         switch (type?.ToUpper())
         {
             case "PERCENTBONUS":
-                return commissionOverrideParsed.ToString("0.####") + "% of bonus";
+                return parsedTerm.ToString("0.####") + "% of bonus";
             case "BIKEEPS":
-                return "Keep " + commissionOverrideParsed.ToString("0.####") + " bps";
+                return "Keep " + parsedTerm.ToString("0.####") + " bps";
             case "PERCENTSPLIT":
-                return "Adjust to " + commissionOverrideParsed.ToString("0.####") + "% Overall Split";
+                return "Adjust to " + parsedTerm.ToString("0.####") + "% Overall Split";
             case "CUSTOM":
                 return Notes;
             case "NONE":
