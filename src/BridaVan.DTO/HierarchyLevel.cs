@@ -137,7 +137,7 @@ namespace BridaVan.DTO
                        || Level == other.Level)
 
                    && Depth == other.Depth
-                   && ((decimal) Math.Round(this.CommissionRate.GetValueOrDefault(), 2))
+                   && Math.Round(this.CommissionRate.GetValueOrDefault(), 2)
                           .Equals(Math.Round(other.CommissionRate.GetValueOrDefault(), 2))
                    && Equals(MarketingAgreement, other.MarketingAgreement)
                    && (string.IsNullOrWhiteSpace(WholesalerName)

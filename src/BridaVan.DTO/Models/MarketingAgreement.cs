@@ -117,15 +117,15 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
     public string? ContractOwner { get; set; }
 
     public string NonBonusProductAgreementFriendlyName =>
-        (string) CommissionOverrideFriendlyString(NonBonusProductAgreementType, Convert.ToString(NonBonusProductAgreementTerm));
+        CommissionOverrideFriendlyString(NonBonusProductAgreementType, Convert.ToString(NonBonusProductAgreementTerm));
 
     public string BonusProductAgreementFriendlyName =>
-        (string) CommissionOverrideFriendlyString(BonusProductAgreementType, Convert.ToString(BonusProductAgreementTerm));
+        CommissionOverrideFriendlyString(BonusProductAgreementType, Convert.ToString(BonusProductAgreementTerm));
 
-    public string BonusAgreementFriendlyName => (string) BonusOverrideFriendlyString(BonusAgreementType, Convert.ToString(BonusAgreementTerm));
+    public string BonusAgreementFriendlyName => BonusOverrideFriendlyString(BonusAgreementType, Convert.ToString(BonusAgreementTerm));
 
     public string ExcessAgreementFriendlyName =>
-        (string) CommissionOverrideFriendlyString(ExcessAgreementType, Convert.ToString(ExcessAgreementTerm));
+        CommissionOverrideFriendlyString(ExcessAgreementType, Convert.ToString(ExcessAgreementTerm));
 
     private string CommissionOverrideFriendlyString(string? type, string? term)
     {
@@ -286,7 +286,7 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
 
     public object Clone()
     {
-        var newData = new MarketingAgreement
+        return new MarketingAgreement
         {
             Id = Id,
             AgreementName = AgreementName,
@@ -327,7 +327,5 @@ public class MarketingAgreement : ICloneable, IEquatable<MarketingAgreement>
             ContractName = ContractName,
             ContractOwner = ContractOwner
         };
-
-        return newData;
     }
 }

@@ -14,7 +14,7 @@ namespace BridaVan.DTO.Models
         [Column(TypeName = "decimal(11,7)")]
         public decimal? CommissionRate { get; set; }
 
-        public decimal? CommissionRateCalculated => CommissionAmount == null || PaymentBasisAmt == null ? (decimal?)null : (PaymentBasisAmt == 0 ? 0 : Math.Round((CommissionAmount.Value / PaymentBasisAmt.Value) * 100, 12));
+        public decimal? CommissionRateCalculated => CommissionAmount == null || PaymentBasisAmt == null ? null : (PaymentBasisAmt == 0 ? 0 : Math.Round((CommissionAmount.Value / PaymentBasisAmt.Value) * 100, 12));
 
         [Column(TypeName = "decimal(12,4)")]
         public decimal? CommissionAmount { get; set; }

@@ -129,20 +129,18 @@ namespace BridaVan.DTO.Models.Overrides
             unchecked
             {
                 var hashCode = (OverrideProducer?.CarrierContractDetailID).GetHashCode();
-                {
-                    hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(OverrideType) ? OverrideType.GetHashCode() : 0);
-                    hashCode = (hashCode * 397) ^ (OverrideTypeValue != null ? (IsNumber(OverrideTypeValue) ? ((decimal)OverrideTypeValue).GetHashCode() : OverrideTypeValue.GetHashCode()) : 0);
-                    hashCode = (hashCode * 397) ^ (AdjustedOverrideTypeValue != null ? (IsNumber(AdjustedOverrideTypeValue) ? ((decimal)AdjustedOverrideTypeValue).GetHashCode() : AdjustedOverrideTypeValue.GetHashCode()) : 0);
-                    hashCode = (hashCode * 397) ^ Math.Round(BrokersRate, 2).GetHashCode();
-                    hashCode = (hashCode * 397) ^ Math.Round(StreetRate, 2).GetHashCode();
-                    hashCode = (hashCode * 397) ^ Math.Round(ContractedRate, 2).GetHashCode();
-                    hashCode = (hashCode * 397) ^ Math.Round(AvailableProductCommission, 2).GetHashCode();
-                    hashCode = (hashCode * 397) ^ Math.Round(OverrideCalcRate, 2).GetHashCode();
-                    hashCode = (hashCode * 397) ^ Math.Round(Premium, 2).GetHashCode();
-                    hashCode = (hashCode * 397) ^ Math.Round(OverrideAmount, 2).GetHashCode();
-                    hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(Formula) ? Formula.GetHashCode() : 0);
-                    hashCode = (hashCode * 397) ^ (Errors != null ? Errors.Count : 0);
-                }
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(OverrideType) ? OverrideType.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (OverrideTypeValue != null ? (IsNumber(OverrideTypeValue) ? ((decimal)OverrideTypeValue).GetHashCode() : OverrideTypeValue.GetHashCode()) : 0);
+                hashCode = (hashCode * 397) ^ (AdjustedOverrideTypeValue != null ? (IsNumber(AdjustedOverrideTypeValue) ? ((decimal)AdjustedOverrideTypeValue).GetHashCode() : AdjustedOverrideTypeValue.GetHashCode()) : 0);
+                hashCode = (hashCode * 397) ^ Math.Round(BrokersRate, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(StreetRate, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(ContractedRate, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(AvailableProductCommission, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(OverrideCalcRate, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(Premium, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ Math.Round(OverrideAmount, 2).GetHashCode();
+                hashCode = (hashCode * 397) ^ (!string.IsNullOrWhiteSpace(Formula) ? Formula.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (Errors != null ? Errors.Count : 0);
                 return hashCode;
             }
         }

@@ -188,7 +188,7 @@ namespace BridaVan.DTO.Models.Transactions
 
 		public object Clone()
 		{
-			var result = new CommissionTransaction()
+			return new CommissionTransaction()
 			{
 				PolicyTransactionId = this.PolicyTransactionId,
 				Index = this.Index,
@@ -221,8 +221,6 @@ namespace BridaVan.DTO.Models.Transactions
 				TotalDueRate = this.TotalDueRate,
 				ParentEventDateChange = this.ParentEventDateChange
 			};
-
-			return result;
 		}
 	}
 }
