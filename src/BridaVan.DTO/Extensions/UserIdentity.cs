@@ -30,12 +30,12 @@ namespace BridaVan.DTO.Extensions
         }
         public static string GetFullName(ClaimsPrincipal userClaimsPrincipal)
         {
-            var fullName = string.Join(" ", userClaimsPrincipal.FindFirstValue("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/givenname"), userClaimsPrincipal.FindFirstValue("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/surname"));
+            var fullName = string.Join(" ", userClaimsPrincipal.FindFirstValue(ClaimTypes.GivenName), userClaimsPrincipal.FindFirstValue(ClaimTypes.Surname));
             return string.IsNullOrWhiteSpace(fullName) ? null : fullName;
         }
         public static List<string> GetRoles(ClaimsPrincipal userClaimsPrincipal)
         {
-            var foundRoles = userClaimsPrincipal.FindAll("http://schemas.microsoft.com/ws/2008/06/identity/claims/role");
+            var foundRoles = userClaimsPrincipal.FindAll(ClaimTypes.Role);
             if (foundRoles == null)
                 return null;
             return foundRoles.Select(x => x.Value).ToList();

@@ -28,7 +28,7 @@ namespace BridaVan.DTO.Models.Transactions
         private PolicyTransactionType? _transactionType;
         public PolicyTransactionType? TransactionType
         {
-            get => _transactionType ?? default;
+            get => _transactionType ?? PolicyTransactionType.Original;
             set => _transactionType = value;
         }
 
